@@ -31,9 +31,9 @@ public class VirtualJoystick : MonoBehaviour
         // than snapping.
         HandleRT.localPosition = Vector2.Lerp(HandleRT.localPosition, new Vector2(x_Pos, y_Pos), JOYSTICK_LERP_SPEED * Time.deltaTime);
 
-        // This divides by the full width, so the handle at half-width reads 0.5, not 1.
-        CurrentJoystickValue.x = HandleRT.localPosition.x / (RT.rect.width);
-        CurrentJoystickValue.y = HandleRT.localPosition.y / (RT.rect.height);
+        // The handle offset is read back over half the rect size, so the handle at the rim reads 1.
+        CurrentJoystickValue.x = HandleRT.localPosition.x / (RT.rect.width / 2f);
+        CurrentJoystickValue.y = HandleRT.localPosition.y / (RT.rect.height / 2f);
     }
 
     public Vector2 Interpret()

@@ -54,6 +54,11 @@ public class ControlsTests
         Assert.InRange(joystick.HandleRT.localPosition.x, 1f, 99f);
         Frames(60);
         Assert.Equal(100f, joystick.HandleRT.localPosition.x, 1);
+        Assert.Equal(1f, joystick.Interpret().x, 2);
+
+        trigger.OnDrag(new PointerEventData { position = new Vector2(100f, 300f) });
+        Frames(60);
+        Assert.Equal(-1f, joystick.Interpret().x, 2);
 
         trigger.OnDrag(new PointerEventData { position = new Vector2(500f, 250f) });
         Assert.Equal(-0.5f, joystick.ValueAtTouch.y, 3);
