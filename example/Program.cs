@@ -235,14 +235,15 @@ public static class Program
                 Engine.SetAxis(words[1], Number(words[2]));
                 break;
             case "touch":
-                Find(words[1]).GetComponent<EventTrigger>().OnPointerDown(Point(words));
+                Trigger(words[1]).OnPointerDown(Point(words));
                 break;
             case "drag":
-                Find(words[1]).GetComponent<EventTrigger>().OnDrag(Point(words));
+                Trigger(words[1]).OnDrag(Point(words));
                 break;
             case "release":
-                Find(words[1]).GetComponent<EventTrigger>().OnPointerUp(new PointerEventData());
-                Find(words[1]).GetComponent<EventTrigger>().OnEndDrag(new PointerEventData());
+                EventTrigger trigger = Trigger(words[1]);
+                trigger.OnPointerUp(new PointerEventData());
+                trigger.OnEndDrag(new PointerEventData());
                 break;
             case "click":
                 Find(words[1]).GetComponent<Button>().onClick();
@@ -272,6 +273,11 @@ public static class Program
     static GameObject Find(string name)
     {
         return GameObject.Find(name) ?? throw new ArgumentException("Unknown object: " + name);
+    }
+
+    static EventTrigger Trigger(string name)
+    {
+        return Find(name).GetComponent<EventTrigger>();
     }
 
     /// <summary>
