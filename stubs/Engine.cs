@@ -430,11 +430,12 @@ namespace UnityEngine
 
         internal static void Load(string scene)
         {
-            pendingScene = inFrame ? scene : null;
             if (inFrame)
             {
+                pendingScene = scene;
                 return;
             }
+            pendingScene = null;
             objects = new List<GameObject>();
             Scenes[scene]();
             Console.WriteLine("Scene loaded: " + scene);
