@@ -50,8 +50,7 @@ public class VirtualJoystick : MonoBehaviour
         // to cover the full circle.
         float ang = Vector2.Angle(eventData.position - CenterPos, Vector2.right);
 
-        Vector2 Pos = eventData.position;
-        if (Pos.y < CenterPos.y)
+        if (eventData.position.y < CenterPos.y)
         {
             ang = -ang;
         }
@@ -88,8 +87,7 @@ public class VirtualJoystick : MonoBehaviour
         float dist = Vector2.Distance(CenterPos, eventData.position);
         float ang = Vector2.Angle(eventData.position - CenterPos, Vector2.right);
 
-        Vector2 Pos = eventData.position;
-        if (Pos.y < CenterPos.y)
+        if (eventData.position.y < CenterPos.y)
         {
             ang = -ang;
         }
