@@ -20,14 +20,6 @@ public class ControlsTests
         SceneManager.LoadScene("empty");
     }
 
-    static void Frames(int count)
-    {
-        for (int i = 0; i < count; i++)
-        {
-            Engine.Frame(1f / 60f);
-        }
-    }
-
     static RectTransform Rect(string name, Transform parent, float x, float y)
     {
         RectTransform rt = (RectTransform)new GameObject(name).transform;
@@ -46,25 +38,25 @@ public class ControlsTests
         EventTrigger trigger = rt.gameObject.AddComponent<VirtualJoystickEventTrigger>();
         joystick.RT = rt;
         joystick.HandleRT = Rect("Handle", rt, 500f, 300f);
-        Frames(1);
+        Program.Wait(Program.FrameTime);
 
         trigger.OnPointerDown(new PointerEventData { position = new Vector2(900f, 300f) });
         Assert.Equal(1f, joystick.ValueAtTouch.x, 3);
-        Frames(1);
+        Program.Wait(Program.FrameTime);
         Assert.InRange(joystick.HandleRT.localPosition.x, 1f, 99f);
-        Frames(60);
+        Program.Wait(1f);
         Assert.Equal(100f, joystick.HandleRT.localPosition.x, 1);
         Assert.Equal(1f, joystick.Interpret().x, 2);
 
         trigger.OnDrag(new PointerEventData { position = new Vector2(100f, 300f) });
-        Frames(60);
+        Program.Wait(1f);
         Assert.Equal(-1f, joystick.Interpret().x, 2);
 
         trigger.OnDrag(new PointerEventData { position = new Vector2(500f, 250f) });
         Assert.Equal(-0.5f, joystick.ValueAtTouch.y, 3);
 
         trigger.OnPointerUp(new PointerEventData());
-        Frames(60);
+        Program.Wait(1f);
         Assert.Equal(0f, joystick.HandleRT.localPosition.x, 1);
         Assert.Equal(0f, joystick.Interpret().y, 2);
     }
@@ -102,7 +94,7 @@ public class ControlsTests
                 line.start.position = new Vector3(400f, 500f, 0f);
                 line.end.position = new Vector3(100f, 100f, 0f);
             }
-            Frames(1);
+            Program.Wait(Program.FrameTime);
 
             Assert.Equal(250f, line.RT.position.x, 3);
             Assert.Equal(300f, line.RT.position.y, 3);
